@@ -1,0 +1,5 @@
+ 
+	
+SELECT Id
+  FROM Budget 
+
