@@ -1,0 +1,3 @@
+SELECT Id, Name
+FROM Budget
+WHERE Id = @id
