@@ -53,7 +53,7 @@ namespace EFQueryScript.Shared
                 if (resourceName.EndsWith(scriptName, StringComparison.OrdinalIgnoreCase))
                     return assembly.GetManifestResourceStream(resourceName);
                 
-            return null;
+            throw new FileNotFoundException($"No embedded script ends in '{scriptName}'.", scriptName);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -29,6 +30,13 @@ namespace EFQueryScript.Shared.Tests
         {
             Func<Queries, string> selector = queries => queries.Get;
             Assert.Equal(Expected, await selector.LoadScriptAsync());
+        }
+
+        [Fact]
+        public void LoadScriptReportsMissingScript()
+        {
+            Func<Queries, string> selector = queries => "Missing.sql";
+            Assert.Throws<FileNotFoundException>(() => selector.LoadScript());
         }
     }
 }
