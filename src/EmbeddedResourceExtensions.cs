@@ -18,7 +18,7 @@ namespace EFQueryScript.Shared
 
             using (var stream = GetManifestResource(assembly, scriptName))
             using (var reader = new StreamReader(stream))
-                return SanitizeScript((reader.ReadToEnd() ?? string.Empty));
+                return SanitizeScript(reader.ReadToEnd() ?? string.Empty);
         }
 
         public static async Task<string> LoadScriptAsync<T>(this Func<T, string> scriptSelector)
